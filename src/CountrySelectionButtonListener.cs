@@ -9,6 +9,7 @@ public class CountrySelectionButtonListener : MonoBehaviour {
 
 	void OnClick(){
 		LevelSelectionManager.instance.selectedOponentCountry = gameObject.name;
+		ControllerScript.team2 = gameObject.name;
 		Debug.Log("--->>>> "+LevelSelectionManager.instance.selectedOponentCountry);
 		ControllerScript.LoadGamePlayScene();
 	}

@@ -136,7 +136,7 @@ public class HudButtonListener : MonoBehaviour {
 				goldenShoeButton.gameObject.GetComponent<UIButton>().pressedSprite = ("goldenShoePressed");
 				sprintButton.spriteName = ("goldenButton");
 				sprintButton.gameObject.GetComponent<UIButton>().normalSprite = ("goldenButton");
-				sprintButton.gameObject.GetComponent<UIButton>().normalSprite = ("goldenButton");
+				sprintButton.gameObject.GetComponent<UIButton>().pressedSprite = ("goldenButton");
 				ControllerScript.playerGoldenShoeEnabled = true;
 			}else{
 				Instantiate(Resources.Load("SubMenus/UnlimitedEnergyDialog"));	
@@ -147,7 +147,7 @@ public class HudButtonListener : MonoBehaviour {
 			goldenShoeButton.gameObject.GetComponent<UIButton>().pressedSprite = ("goldenShoeNormal");
 			sprintButton.spriteName = ("normalButton");
 			sprintButton.gameObject.GetComponent<UIButton>().normalSprite = ("normalButton");
-			sprintButton.gameObject.GetComponent<UIButton>().normalSprite = ("normalButton");
+			sprintButton.gameObject.GetComponent<UIButton>().pressedSprite = ("normalButton");
 			
 			ControllerScript.playerGoldenShoeEnabled = false;
 		}

@@ -1,0 +1,10 @@
+public static class AdConstants {
+
+	public enum States {
+		OnMainMenu,
+		OnMoreGames,
+		OnPause
+	}
+
+	public static States currentState;
+}
