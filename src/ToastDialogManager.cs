@@ -5,7 +5,7 @@ public class ToastDialogManager : MonoBehaviour {
 	public static string message;
 
 	public UILabel messageLabel;
-	public float showDuration = 2f;
+	const float showDuration = 2;
 	float shownFor;
 
 	void Start () {
