@@ -73,14 +73,14 @@ public class AchievementsMenuListener : MonoBehaviour {
 	}
 
 	public void backButtonClicked(){
-		GameObject dialog =(GameObject) GameObject.Instantiate (Resources.Load ("Menus/StadiumSelectMenu"));
+		GameObject.Instantiate (Resources.Load ("Menus/StadiumSelectMenu"));
 		
 		GameObject.Destroy(transform.root.gameObject);
 	}
 
 	public void OkButtonClicked(){
 		if (MenuManager.state == MenuManager.MenuState.STADIUM_SELECTION_MENU) {
-			GameObject message = (GameObject)GameObject.Instantiate(Resources.Load("Menus/VersusMenu"));
+			GameObject.Instantiate(Resources.Load("Menus/VersusMenu"));
 			GameObject.Destroy (transform.root.gameObject);
 		} else {
 			GameObject obj = GameObject.FindGameObjectWithTag("UI");
@@ -89,7 +89,7 @@ public class AchievementsMenuListener : MonoBehaviour {
 				GameObject.FindGameObjectWithTag ("UI").GetComponent<AdController> ().ChangeState ();
 			}
 			
-			GameObject message = (GameObject)GameObject.Instantiate(Resources.Load("Menus/MainMenu"));
+			GameObject.Instantiate(Resources.Load("Menus/MainMenu"));
 			GameObject.Destroy (transform.root.gameObject);
 		}
 

@@ -43,7 +43,7 @@ public class KnockoutMatchEndMenuManager : MonoBehaviour {
 				GameAnalyticsManager.SendCustomEvent("knockoutWin");
 				GameConstants.KnockoutQuitAndResetStaticVariables();
 				if (!AchievementManager.IsAchievementUnlock (AchievementManager.AchievementNames.WINKNOCKOUT)) {
-					GameObject go = (GameObject) Instantiate(Resources.Load("SubMenus/AchievementDialog")) as GameObject;
+					Instantiate(Resources.Load("SubMenus/AchievementDialog"));
 					AchievementManager.UnlockAchievement (AchievementManager.AchievementNames.WINKNOCKOUT);
 				}
 				

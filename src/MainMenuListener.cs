@@ -34,7 +34,7 @@ public class MainMenuListener : MonoBehaviour {
 
 	public void StoreButtonClicked ()
 	{
-		GameObject obj = (GameObject)GameObject.Instantiate(Resources.Load("Menus/StoreMenu"));
+		GameObject.Instantiate(Resources.Load("Menus/StoreMenu"));
 		MenuManager.previousState = MenuManager.MenuState.MAIN_MENU;
 		MenuManager.state = MenuManager.MenuState.STORE_MENU;
 
