@@ -129,25 +129,25 @@ public class HudButtonListener : MonoBehaviour {
 	}
 	public void goldenShoeButtonPressed () {
 		// The current sprite name doubles as the on/off state of the boost.
-		if (goldenShoeButton.spriteName == ("goldenShoeNormal")) {
+		if (goldenShoeButton.spriteName == "goldenShoeNormal") {
 			if(StoreItemsManagerScript.isUnlimitedEnergyUnlocked()){
-				goldenShoeButton.spriteName = ("goldenShoePressed");
-				goldenShoeButton.gameObject.GetComponent<UIButton>().normalSprite = ("goldenShoePressed");
-				goldenShoeButton.gameObject.GetComponent<UIButton>().pressedSprite = ("goldenShoePressed");
-				sprintButton.spriteName = ("goldenButton");
-				sprintButton.gameObject.GetComponent<UIButton>().normalSprite = ("goldenButton");
-				sprintButton.gameObject.GetComponent<UIButton>().pressedSprite = ("goldenButton");
+				goldenShoeButton.spriteName = "goldenShoePressed";
+				goldenShoeButton.gameObject.GetComponent<UIButton>().normalSprite = "goldenShoePressed";
+				goldenShoeButton.gameObject.GetComponent<UIButton>().pressedSprite = "goldenShoePressed";
+				sprintButton.spriteName = "goldenButton";
+				sprintButton.gameObject.GetComponent<UIButton>().normalSprite = "goldenButton";
+				sprintButton.gameObject.GetComponent<UIButton>().pressedSprite = "goldenButton";
 				ControllerScript.playerGoldenShoeEnabled = true;
 			}else{
 				Instantiate(Resources.Load("SubMenus/UnlimitedEnergyDialog"));	
 			}
 		}else{
-			goldenShoeButton.spriteName = ("goldenShoeNormal");
-			goldenShoeButton.gameObject.GetComponent<UIButton>().normalSprite = ("goldenShoeNormal");
-			goldenShoeButton.gameObject.GetComponent<UIButton>().pressedSprite = ("goldenShoeNormal");
-			sprintButton.spriteName = ("normalButton");
-			sprintButton.gameObject.GetComponent<UIButton>().normalSprite = ("normalButton");
-			sprintButton.gameObject.GetComponent<UIButton>().pressedSprite = ("normalButton");
+			goldenShoeButton.spriteName = "goldenShoeNormal";
+			goldenShoeButton.gameObject.GetComponent<UIButton>().normalSprite = "goldenShoeNormal";
+			goldenShoeButton.gameObject.GetComponent<UIButton>().pressedSprite = "goldenShoeNormal";
+			sprintButton.spriteName = "normalButton";
+			sprintButton.gameObject.GetComponent<UIButton>().normalSprite = "normalButton";
+			sprintButton.gameObject.GetComponent<UIButton>().pressedSprite = "normalButton";
 			
 			ControllerScript.playerGoldenShoeEnabled = false;
 		}
