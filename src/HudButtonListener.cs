@@ -93,13 +93,13 @@ public class HudButtonListener : MonoBehaviour {
 	
 	public void kickButtonPressed ()
 	{
-		sphere.GetComponent<Sphere>().pressiPhoneShootButton = true;
+		sphere.pressiPhoneShootButton = true;
 		Debug.Log ("----->>>   kickButtonPressed");
 	}
 	
 	public void kickButtonReleased ()
 	{
-		sphere.GetComponent<Sphere>().pressiPhoneShootButton = false;
+		sphere.pressiPhoneShootButton = false;
 		Debug.Log ("----->>>   kickButtonReleased");
 
 		// A shot is only triggered when the player's team owns the ball.
