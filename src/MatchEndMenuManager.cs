@@ -20,8 +20,6 @@ public class MatchEndMenuManager : MonoBehaviour {
 			coinsEarn.text = GameConstants.CoinsEarnQuickMatchWin.ToString();
 			coinsEarn.gameObject.GetComponent<NGUICountingLabelScript>().endingValue = GameConstants.CoinsEarnQuickMatchWin;
 			GameConstants.updateCoins(GameConstants.getCoins() + GameConstants.CoinsEarnQuickMatchWin);
-			int won_by = Camera.main.GetComponent<InGameState_Script>().score_local - 
-					Camera.main.GetComponent<InGameState_Script>().score_visiting; 
 		}
 
 	team1Label.text = GameConstants.mySelectedTeam;
